@@ -169,7 +169,6 @@ public static class Scenes
 		for (int i = 0; i < rivals.Length; i++)
 		{
 			rivals[i] = Car(name + i, tags[i % 3]);
-			rivals[i].SetActive(false);
 			rivals[i].GetComponent<RacerInfo>().name = name + " " + (i + 1);
 		}
 		return rivals;
@@ -177,7 +176,7 @@ public static class Scenes
 
 	static GameObject Car(string name, string tag)
 	{
-		GameObject car = Make(name, true, null, tag);
+		GameObject car = Make(name, false, null, tag);
 		car.AddComponent<RCC_CarControllerV3>();
 		car.AddComponent<Rigidbody>();
 		car.AddComponent<Collider>();
