@@ -55,6 +55,7 @@ public class checkending : MonoBehaviour
         }
         if (col.gameObject.tag == "Player")
         {
+            _points = 0;
             // The branch is chosen per checkpoint. Every checkpoint still active calls setCount2,
             // and every inactive one runs the level scoring block, so the same call can happen
             // more than once.
@@ -352,11 +353,10 @@ public class checkending : MonoBehaviour
                 }
 
             }
-            // The total is always updated on the player's entry, whatever the place. Points1 stays
-            // saved across runs, so a later finish that is not first adds its old value again. For
-            // example, Points 500 plus Points1 300 gives 800.
+            // The total is updated on the player's entry with what this entry earned: a place
+            // that earns nothing adds nothing, whatever Points1 holds from an earlier win.
             PlayerPrefs.GetInt("Points1");
-            int wholepoints = PlayerPrefs.GetInt("Points1") + PlayerPrefs.GetInt("Points");
+            int wholepoints = _points + PlayerPrefs.GetInt("Points");
             PlayerPrefs.SetInt("Points", wholepoints);
             _pointstext.text = wholepoints.ToString();
 

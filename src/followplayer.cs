@@ -10,9 +10,9 @@ public class followplayer : MonoBehaviour
 
     private void Awake()
     {
-        // A missing key gives 0, the first vehicle. The saved id must be a valid index into
-        // vehicles.
-        int vehicleId = PlayerPrefs.GetInt("vehicle_id",0);
+        // The vehicle the player chose, saved as Gameplay reads it; a missing key gives 0, the
+        // first vehicle. The saved number must be a valid index into vehicles.
+        int vehicleId = PlayerPrefs.GetInt("VehicleNumber",0);
         _target.GetComponent<RCC_AIWaypointsContainer>().target = vehicles[vehicleId].transform;
     }
 

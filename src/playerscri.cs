@@ -31,8 +31,8 @@ public class playerscri : MonoBehaviour
     /// </summary>
     public void _pointslevel(string Mytag)
     {
-        // Points are 100 times the level number for levels 1 to 9, and 100 for level 10, stored in
-        // "Points1"; any other level stores nothing and calls no setCount.
+        // Points are 100 times the level number for levels 1 to 10, stored in "Points1"; any other
+        // level stores nothing and calls no setCount.
         if (Mytag == "Finish")
         {
             if (PlayerPrefs.GetInt("LeveNo1") == 1)
@@ -93,10 +93,9 @@ public class playerscri : MonoBehaviour
                 PlayerPrefs.SetInt("Points1", _points);
                 _gameplay.setCount(gameObject.tag);
             }
-            // Level 10 pays 100, not 1000, unlike the pattern of the other levels.
             if (PlayerPrefs.GetInt("LeveNo1") == 10)
             {
-                _points = 100;
+                _points = 1000;
                 PlayerPrefs.SetInt("Points1", _points);
                 _gameplay.setCount(gameObject.tag);
             }
@@ -179,10 +178,9 @@ public class playerscri : MonoBehaviour
                 PlayerPrefs.SetInt("Points1", _points);
                 _gameplay.setCount4(gameObject.tag);
             }
-            // Level 10 pays 900 here, the same as level 9.
             if (PlayerPrefs.GetInt("LeveNo2") == 10)
             {
-                _points = 900;
+                _points = 1000;
                 PlayerPrefs.SetInt("Points1", _points);
                 _gameplay.setCount4(gameObject.tag);
             }
