@@ -12,7 +12,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static readonly Vector3 forward = new Vector3(0, 0, 1);
 
 		public Vector3(float x, float y, float z)
 		{
