@@ -59,8 +59,8 @@ public static class Scenes
 		return levels;
 	}
 
-	/// <summary>One scene for the three modes. The finish lines score once for each inactive
-	/// checkpoint of theirs, so the race has one checkpoint; passing it shows the arrow.</summary>
+	/// <summary>One scene for the three modes. The race has one checkpoint; passing it shows the
+	/// arrow.</summary>
 	static void Gameplay1()
 	{
 		Gameplay g = Make("Gameplay").AddComponent<Gameplay>();

@@ -56,16 +56,16 @@ public class checkending : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             _points = 0;
-            // The branch is chosen per checkpoint. Every checkpoint still active calls setCount2,
-            // and every inactive one runs the level scoring block, so the same call can happen
-            // more than once.
+            // The first checkpoint still active calls setCount2 and ends the check; only when all
+            // are inactive does the last one run the level scoring block, once.
             for (int i = 0; i < checkpoints.Length; i++)
             {
                 if (checkpoints[i].activeSelf)
                 {
                     _gameplay.setCount2(gameObject.tag);
+                    break;
                 }
-                else
+                else if (i == checkpoints.Length - 1)
                 {
                     // Only first place writes Points1, and the amount is 100 times the level
                     // number: level 3 gives 300 and level 10 gives 1000. Places 2 to 4 call

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// End trigger for the player. Each checkpoint still active calls setCount2, and each inactive one
-/// reports this object's tag to _pointslevel, once per checkpoint.
+/// End trigger for the player. The first checkpoint still active calls setCount2; when all are
+/// inactive, this object's tag is reported to _pointslevel once.
 /// </summary>
 public class checkpointends : MonoBehaviour
 {
@@ -25,8 +25,9 @@ public class checkpointends : MonoBehaviour
                 if (checkpoints[i].activeSelf)
                 {
                     _gameplay.setCount2(gameObject.tag);
+                    break;
                 }
-                else
+                else if (i == checkpoints.Length - 1)
                 {
                     _player._pointslevel(gameObject.tag);
                 }

@@ -75,6 +75,7 @@ public class CheckpointRaceTests : Play
 	[Fact]
 	public void SkippingTheCheckpointOpensTheCheckpointDialog()
 	{
+		PlayerPrefs.SetInt("Points1", 300);
 		Gameplay g = Gameplay1(1, 1);
 		Engine.Run(7.5f);
 		Enter(Find<checkending>().gameObject, Car(g));
