@@ -67,10 +67,8 @@ public class Gameplay : MonoBehaviour {
 		// Scenes may be loaded while the game is paused, so time is restored before any countdown
 		// or WaitForSeconds runs.
 		Time.timeScale = 1;
-		int vnumber = PlayerPrefs.GetInt ("VehicleNumber");
 		int levelno = PlayerPrefs.GetInt ("LeveNo");
 		int levelno1 = PlayerPrefs.GetInt ("LeveNo1");
-		int levelno2 = PlayerPrefs.GetInt ("LeveNo2");
 		// These levels of both the checkpoint and police modes run without the shared waypoint
 		// object.
 		if (PlayerPrefs.GetInt("LeveNo") == 6 || PlayerPrefs.GetInt("LeveNo") == 7 || PlayerPrefs.GetInt("LeveNo") == 8 || PlayerPrefs.GetInt("LeveNo") == 9)
@@ -104,7 +102,6 @@ public class Gameplay : MonoBehaviour {
 		// The stored vehicle number indexes both _standingcars and vehicles. Both arrays must hold
 		// an entry at that index.
 		_standingcars [vnumber].SetActive (true);
-		int havecoin = PlayerPrefs.GetInt ("coins");
 		vehicles [vnumber].SetActive (true);
 		if (PlayerPrefs.GetInt ("ChekMode") == 1) {
 			
@@ -152,7 +149,6 @@ public class Gameplay : MonoBehaviour {
 			stunts.SetActive (true);
 
 		}
-		maincamera.GetComponent<Camera>();
 		// Start sets this to 0 and then calls steercotntorls, which switches it to 1. Each level
 		// therefore begins with wheel and accelerometer steering off.
 		controlsvalue = 0;
@@ -161,7 +157,6 @@ public class Gameplay : MonoBehaviour {
 		coincollect = 0;
 		camcheck = 1;
 		PlayerPrefs.SetInt ("setcoin", 0);
-		int havepoints = PlayerPrefs.GetInt ("points");
 	}
 	/// <summary>
 	/// This chain is the checkpoint countdown, with each step starting the next. The "go" sound
@@ -534,8 +529,6 @@ public class Gameplay : MonoBehaviour {
 	public void setCount(string Mytag)
 	{
 		if (Mytag == "Finish1") {
-			int vnumber = PlayerPrefs.GetInt ("VehicleNumber");
-
 			canvass.SetActive (false);
 			StartCoroutine (finish1wait ());
 		}

@@ -24,8 +24,6 @@ public class checkending : MonoBehaviour
 
     void Start()
     {
-        int points = PlayerPrefs.GetInt("Points");
-        int level = PlayerPrefs.GetInt("LeveNo");
         // This replaces any Gameplay reference set in the Inspector with the first one found in
         // the scene.
         _gameplay = FindObjectOfType<Gameplay>();
@@ -355,7 +353,6 @@ public class checkending : MonoBehaviour
             }
             // The total is updated on the player's entry with what this entry earned: a place
             // that earns nothing adds nothing, whatever Points1 holds from an earlier win.
-            PlayerPrefs.GetInt("Points1");
             int wholepoints = _points + PlayerPrefs.GetInt("Points");
             PlayerPrefs.SetInt("Points", wholepoints);
             _pointstext.text = wholepoints.ToString();

@@ -16,11 +16,6 @@ public class playerscri : MonoBehaviour
     {
         AudioListener.volume = 0.6f;
         _gameplay = FindObjectOfType<Gameplay>();
-        // These three reads are never used here; only the later reads inside the handlers matter.
-        int leveNo2 = PlayerPrefs.GetInt("LeveNo2");
-        int leveNo1 = PlayerPrefs.GetInt("LeveNo1");
-        int leveNo = PlayerPrefs.GetInt("LeveNo");
-
         string str = PlayerPrefs.GetString("playername");
         // Copies the stored player name into RacerInfo; an unset key gives an empty name.
         gameObject.GetComponent<RacerInfo>().name = str;
@@ -104,11 +99,9 @@ public class playerscri : MonoBehaviour
             // Adds this finish's award to the running total. With level 3 and a prior total of
             // 250, "Points" becomes 550. Outside levels 1 to 10 "Points1" keeps its previous
             // value, so that stale award is added again.
-            int _points1 = PlayerPrefs.GetInt("Points1");
-            int _points2 = PlayerPrefs.GetInt("Points");
-            int _points3 = _points2 + _points1;
-            PlayerPrefs.SetInt("Points", _points3);
-            _pointstext.text = _points3.ToString();
+            int wholepoints = PlayerPrefs.GetInt("Points") + PlayerPrefs.GetInt("Points1");
+            PlayerPrefs.SetInt("Points", wholepoints);
+            _pointstext.text = wholepoints.ToString();
 
         }
         else

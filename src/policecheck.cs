@@ -13,9 +13,6 @@ public class policecheck : MonoBehaviour {
 	    {
 	        _policecar[i].SetActive(true);
 	    }
-        Rigidbody _myrig;
-
-        _myrig= GetComponent<Rigidbody>();
 	}
     public void OnCollisionEnter(Collision col)
     {
