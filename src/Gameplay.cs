@@ -39,7 +39,7 @@ public class Gameplay : MonoBehaviour {
 	public GameObject[] vehicles;
 	public GameObject maincamera;
 	SmoothFollow smoothfollow;
-	AudioSource[] tempgameobject;
+	AudioSource[] audiosources;
 	int controlsvalue;
 	public GameObject[] _vehicles;
 	public GameObject _waypoints;
@@ -284,24 +284,24 @@ public class Gameplay : MonoBehaviour {
 		SoundManager.Instance.StartSecondGamePlaySound ();
 		// FindObjectsOfType returns only active objects. Sources that are inactive at this moment
 		// are not re-enabled.
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = true;
+				audiosources[a].enabled = true;
 			}
 		}
 	}
 	public void AllSoundOFF()
 	{
 		SoundManager.Instance.StopGamePlaySound ();
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 	}
@@ -566,12 +566,12 @@ public class Gameplay : MonoBehaviour {
 		if (PlayerPrefs.GetInt("LeveNo") == 3 || PlayerPrefs.GetInt("LeveNo") == 5 || PlayerPrefs.GetInt("LeveNo") == 7 || PlayerPrefs.GetInt("LeveNo") == 10) {
 			rateusdlg.SetActive (true);
 		}
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 		SoundManager.Instance.StopGamePlaySound ();
@@ -600,12 +600,12 @@ public class Gameplay : MonoBehaviour {
 
 			PlayerPrefs.SetInt("UnlockLevels1", unlock + 1);
 		}
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 		SoundManager.Instance.StopGamePlaySound ();
@@ -625,12 +625,12 @@ public class Gameplay : MonoBehaviour {
 
 			PlayerPrefs.SetInt("UnlockLevels2", unlock + 1);
 		}
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 		Time.timeScale = 1;
@@ -699,12 +699,12 @@ public class Gameplay : MonoBehaviour {
 		// The main camera is restored before the fail dialog so the UI has a camera to render
 		// with.
 		maincamera.SetActive (true);
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 		SoundManager.Instance.StopGamePlaySound ();
@@ -720,12 +720,12 @@ public class Gameplay : MonoBehaviour {
 		failloading.SetActive (true);
 		Invoke ("faildawait1", 1);
 		rankingdlg.SetActive (true);
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 		SoundManager.Instance.StopGamePlaySound ();
@@ -740,12 +740,12 @@ public class Gameplay : MonoBehaviour {
 			canvass.SetActive (false);
 			failloading.SetActive (true);
 			Invoke ("faildawait1", 2);
-			tempgameobject = FindObjectsOfType<AudioSource>();
-			if (tempgameobject != null)
+			audiosources = FindObjectsOfType<AudioSource>();
+			if (audiosources != null)
 			{
-				for (int a = 0; a < tempgameobject.Length; a++)
+				for (int a = 0; a < audiosources.Length; a++)
 				{
-					tempgameobject[a].enabled = false;
+					audiosources[a].enabled = false;
 				}
 			}
 			SoundManager.Instance.StopGamePlaySound ();
@@ -774,12 +774,12 @@ public class Gameplay : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		failloading.SetActive (true);
 		Invoke ("fawait1", 2);
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 
@@ -789,12 +789,12 @@ public class Gameplay : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		failloading.SetActive (true);
 		Invoke ("fawait1", 2);
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 	}
@@ -810,12 +810,12 @@ public class Gameplay : MonoBehaviour {
 			failloading.SetActive (true);
 			Invoke ("fadawait", 2);
 			rankingdlg.SetActive (true);
-			tempgameobject = FindObjectsOfType<AudioSource>();
-			if (tempgameobject != null)
+			audiosources = FindObjectsOfType<AudioSource>();
+			if (audiosources != null)
 			{
-				for (int a = 0; a < tempgameobject.Length; a++)
+				for (int a = 0; a < audiosources.Length; a++)
 				{
-					tempgameobject[a].enabled = false;
+					audiosources[a].enabled = false;
 				}
 			}
 			SoundManager.Instance.StopGamePlaySound ();
@@ -832,12 +832,12 @@ public class Gameplay : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		failloading.SetActive (true);
 		Invoke ("fadawait", 2);
-		tempgameobject = FindObjectsOfType<AudioSource>();
-		if (tempgameobject != null)
+		audiosources = FindObjectsOfType<AudioSource>();
+		if (audiosources != null)
 		{
-			for (int a = 0; a < tempgameobject.Length; a++)
+			for (int a = 0; a < audiosources.Length; a++)
 			{
-				tempgameobject[a].enabled = false;
+				audiosources[a].enabled = false;
 			}
 		}
 	}
